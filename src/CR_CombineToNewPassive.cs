@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class CR_CombineToNewPassive : MonoBehaviour, IConcreteReaction
+{
+	private InventoryItem parent;
+
+	private CR_CombineToNewActive activeObject;
+
+	private void Start()
+	{
+		this.parent = base.GetComponentInParent<InventoryItem>();
+	}
+
+	public bool CanReactWith(GameObject go)
+	{
+		CR_CombineToNewActive[] components = go.GetComponents<CR_CombineToNewActive>();
+		if (components == null || components.Length == 0)
+		{
+			return false;
+		}
+		bool result = false;
+		// No break here, so when several active parts accept this item, the last one found is
+		// kept.
+		foreach (CR_CombineToNewActive cr_CombineToNewActive in components)
+		{
+			if (cr_CombineToNewActive.CanReactWith(base.gameObject))
+			{
+				this.activeObject = cr_CombineToNewActive;
+				result = true;
+			}
+		}
+		return result;
+	}
+
+	public GameObject[] getReactableObjects()
+	{
+		return new GameObject[0];
+	}
+
+	public void React()
+	{
+		// Call only after CanReactWith returned true, which stores the active part used here.
+		this.activeObject.React();
+	}
+
+	public InventoryItem GetParent()
+	{
+		return this.parent;
+	}
+}
