@@ -19,6 +19,7 @@ public class TextHandler: ScriptableObject
     private int currentIndex;
     private int lastIndex;
     private TextToSay textToSay;
+    private IEnumerator runningTextline;
 
     public void Init(Transform textPos)
     {
@@ -62,10 +63,19 @@ public class TextHandler: ScriptableObject
 
     public void SkipText()
     {
-        TextHandlerTrigger.instance.StopCoroutine(DisplayNextTextline());
+        TextHandlerTrigger.instance.StopCoroutine(runningTextline);
 
         currentIndex++;
-        TextHandlerTrigger.instance.StartCoroutine (DisplayNextTextline());
+        StartNextTextline();
+    }
+
+    /// <summary>
+    /// Keeps the running coroutine, so that SkipText can stop that one.
+    /// </summary>
+    private void StartNextTextline()
+    {
+        runningTextline = DisplayNextTextline();
+        TextHandlerTrigger.instance.StartCoroutine(runningTextline);
     }
 
     private  void StartTextlines()
@@ -75,7 +85,7 @@ public class TextHandler: ScriptableObject
         lastIndex = textToSay.textlines.Count-1;       
 
 
-        TextHandlerTrigger.instance.StartCoroutine (DisplayNextTextline());
+        StartNextTextline();
     }
 
     IEnumerator DisplayNextTextline()
@@ -104,7 +114,7 @@ public class TextHandler: ScriptableObject
         {            
             currentIndex++;
             // Each further line runs in a new coroutine.
-            TextHandlerTrigger.instance.StartCoroutine (DisplayNextTextline());
+            StartNextTextline();
         } else if(currentIndex >= lastIndex)
         {                   
             SetText(string.Empty);

@@ -1,0 +1,6 @@
+/// <summary>
+/// Implemented by objects that respond to a right click; NormalClickHandler calls them.
+/// </summary>
+public interface IRightClickable : IClickable
+{
+}
