@@ -12,7 +12,6 @@ namespace UnityEngine
         public Rect rect;
         public string text;
         public Texture image;
-        public Color color;
 
         public override string ToString() =>
             (image != null ? "image " + (image.name ?? image.width + "x" + image.height) : "label \"" + text + "\"") + " at " + rect.x + "," + rect.y;
@@ -25,8 +24,8 @@ namespace UnityEngine
         /// <summary>What OnGUI drew in this frame, for the host to show.</summary>
         public static readonly List<Drawn> drawn = new List<Drawn>();
 
-        public static void Label(Rect position, string text, GUIStyle style) => drawn.Add(new Drawn { rect = position, text = text, color = color });
-        public static void DrawTexture(Rect position, Texture image) => drawn.Add(new Drawn { rect = position, image = image, color = color });
+        public static void Label(Rect position, string text, GUIStyle style) => drawn.Add(new Drawn { rect = position, text = text });
+        public static void DrawTexture(Rect position, Texture image) => drawn.Add(new Drawn { rect = position, image = image });
     }
 
     public enum TextAnchor { UpperCenter }
@@ -106,8 +105,7 @@ namespace UnityEngine
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
             var size = new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0);
-            var center = new Vector3((0.5f - pivot.x) * size.x, (0.5f - pivot.y) * size.y, 0);
-            return new Sprite { texture = texture, textureRect = rect, bounds = new Bounds(center, size), name = texture.name };
+            return new Sprite { texture = texture, textureRect = rect, bounds = new Bounds(size), name = texture.name };
         }
     }
 
