@@ -168,7 +168,8 @@ public class JobTests
         Play.Do("rclick 960 540", "move 312 756");
         Assert.Equal(new[] { "Painting" }, Play.Labels);
         Play.Do("key F1");
-        Assert.True(manager.GetComponent<TalkClickHandler>().enabled == false && !manager.GetComponent<NormalClickHandler>().enabled);
+        Assert.False(manager.GetComponent<NormalClickHandler>().enabled);
+        Assert.False(manager.GetComponent<TalkClickHandler>().enabled);
         Assert.Equal("Standard", Play.Cursor.image.name);
         Assert.Empty(Play.Labels);
         Play.Do("move 960 540", "move 312 756");

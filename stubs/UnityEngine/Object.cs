@@ -52,8 +52,8 @@ namespace UnityEngine
                 component.gameObject.components.Remove(component);
                 if (component is MonoBehaviour behaviour && behaviour.awoken) Engine.Send(behaviour, "OnDestroy");
             }
-            obj.destroyed = true;
             live.Remove(obj);
+            obj.destroyed = true;
         }
 
         public static void DontDestroyOnLoad(Object target)
