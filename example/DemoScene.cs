@@ -18,9 +18,9 @@ public static class DemoScene
         Engine.Frame(Host.FrameSeconds);
     }
 
-    static void Build()
+    /// <summary>Loaded once: when the scene loads again it uses the same assets, which keep their state.</summary>
+    static GameSettings MakeAssets()
     {
-        // Assets
         var normal = Asset<ModusType>("Normal");
         var holding = Asset<ModusType>("Holding");
         var talk = Asset<ModusType>("Talk");
@@ -45,6 +45,13 @@ public static class DemoScene
         textHandler.textDrawer = Asset<TextDrawer>("SpokenText");
         var settings = Set(Asset<GameSettings>("GameSettings"), "modusNotifier", Asset<ModusNotifier>("ModusNotifier"), "modusCollection", modi,
             "cursorManager", cursorManager, "inventory", Asset<Inventory>("Inventory"), "textHandler", textHandler);
+        return settings;
+    }
+
+    static void Build()
+    {
+        var settings = Keep("GameSettings", MakeAssets);
+        var modi = settings.ModusCollection;
 
         // The main camera with the inventory bar and the text position; the menu cameras
         var cam = Obj("Main Camera", 0, 0, null, -10);
@@ -115,7 +122,7 @@ public static class DemoScene
         var window = Hotspot("Window", 3, 2, room2, Cursors.Detail_Look, null);
 
         // Inventory items; the key's image is cut from an atlas
-        var keyItem = Item("KeyItem", -6, hidden, UnityEngine.Sprite.Create(Blank("ItemAtlas", 128, 32), new Rect(32, 0, 32, 32), new Vector2(0.5f, 0.5f), 32));
+        var keyItem = Item("KeyItem", -6, hidden, Keep("KeyItem", () => UnityEngine.Sprite.Create(Blank("ItemAtlas", 128, 32), new Rect(32, 0, 32, 32), new Vector2(0.5f, 0.5f), 32)));
         key.AddComponent<LC_Collectable>().inventoryItem = keyItem.GetComponent<InventoryItem>();
         var use = keyItem.AddComponent<CR_UseWithRoomObject>();
         use.textToSay = Say("machine_use");
@@ -141,9 +148,9 @@ public static class DemoScene
         var highlighter = normalClicks.highlightBlueprint = Sprite(Obj("Highlighter", 0, 0, null), 120, 120);
         highlighter.SetActive(false);
         var toggle = manager.AddComponent<ToggleScriptByModus>();
-        toggle.scriptToggler.Add(Toggler(normalClicks, normal));
-        toggle.scriptToggler.Add(Toggler(manager.AddComponent<HoldClickHandler>(), holding));
-        toggle.scriptToggler.Add(Toggler(manager.AddComponent<TalkClickHandler>(), talk));
+        toggle.scriptToggler.Add(Toggler(normalClicks, modi.NormalModus));
+        toggle.scriptToggler.Add(Toggler(manager.AddComponent<HoldClickHandler>(), modi.HoldingModus));
+        toggle.scriptToggler.Add(Toggler(manager.AddComponent<TalkClickHandler>(), modi.TalkModus));
         manager.AddComponent<TriggerCursorManager>();
         manager.AddComponent<TextHandlerTrigger>().textPositon = textPosition.transform;
         manager.AddComponent<LocaleStarter>().startLanguage = SystemLanguage.English;
@@ -159,8 +166,8 @@ public static class DemoScene
         manager.AddComponent<WinningConditionChecker>().endCam = endCam;
         manager.AddComponent<AudioSource>();
         var sounds = manager.AddComponent<SoundClickHandler>();
-        sounds.leftMouseButtonSound = new AudioClip { name = "click_left" };
-        sounds.rightMouseButtonSound = new AudioClip { name = "click_right" };
+        sounds.leftMouseButtonSound = Keep("click_left", () => new AudioClip { name = "click_left" });
+        sounds.rightMouseButtonSound = Keep("click_right", () => new AudioClip { name = "click_right" });
         Obj("Music", 0, 0, null).AddComponent<DontDestroyOnLoad>().gameObject.AddComponent<AudioSource>();
     }
 
@@ -179,10 +186,20 @@ public static class DemoScene
         return target;
     }
 
+    static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+
+    /// <summary>An asset of the scene, made on its first load and used again on the next ones.</summary>
+    static T Keep<T>(string name, System.Func<T> make) where T : Object
+    {
+        var key = typeof(T).Name + "/" + name;
+        if (!assets.TryGetValue(key, out var asset)) assets[key] = asset = make();
+        return (T)asset;
+    }
+
     static List<GameObject> List(params GameObject[] objects) => new List<GameObject>(objects);
 
     /// <summary>Missing art: a blank texture.</summary>
-    static Texture2D Blank(string name, int width, int height) => new Texture2D(width, height) { name = name };
+    static Texture2D Blank(string name, int width, int height) => Keep(name, () => new Texture2D(width, height) { name = name });
 
     static GameObject Obj(string name, float x, float y, GameObject parent, float z = 0)
     {
@@ -194,7 +211,7 @@ public static class DemoScene
 
     static GameObject Sprite(GameObject go, int width, int height)
     {
-        go.AddComponent<SpriteRenderer>().sprite = UnityEngine.Sprite.Create(Blank(go.name, width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f), 100);
+        go.AddComponent<SpriteRenderer>().sprite = Keep(go.name, () => UnityEngine.Sprite.Create(Blank(go.name, width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f), 100));
         return go;
     }
 
@@ -222,25 +239,25 @@ public static class DemoScene
         var go = Obj(name, x, 0, container);
         go.AddComponent<InventoryItem>();
         go.AddComponent<PolygonCollider2D>().points = new[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) };
-        go.AddComponent<LC_Usable>().sprite = sprite ?? UnityEngine.Sprite.Create(Blank(name, 32, 32), new Rect(0, 0, 32, 32), new Vector2(0.5f, 0.5f), 32);
+        go.AddComponent<LC_Usable>().sprite = sprite ?? Keep(name, () => UnityEngine.Sprite.Create(Blank(name, 32, 32), new Rect(0, 0, 32, 32), new Vector2(0.5f, 0.5f), 32));
         return go;
     }
 
     /// <summary>The inspector's text is the keyword until the locale fills it.</summary>
-    static NameToShow Name(string keyword)
+    static NameToShow Name(string keyword) => Keep(keyword, () =>
     {
         var name = Asset<NameToShow>(keyword);
         name.keyword = name.text = keyword;
         return name;
-    }
+    });
 
-    static TextToSay Say(params string[] keywords)
+    static TextToSay Say(params string[] keywords) => Keep(keywords[0], () =>
     {
         var text = Asset<TextToSay>(keywords[0]);
         foreach (var keyword in keywords)
             text.textlines.Add(new TextlineToSay { keyword = keyword, text = keyword });
         return text;
-    }
+    });
 
     static ScriptToggler Toggler(Behaviour component, ModusType enabledIn)
     {

@@ -20,6 +20,14 @@ public class ToggleScriptByModus: MonoBehaviour, IModusObserver
         
     }
 
+    /// <summary>
+    /// The notifier is an asset that outlives the scene, so a destroyed toggler leaves it.
+    /// </summary>
+    void OnDestroy()
+    {
+        GameSettings.Instance.ModusNotifier.UnregisterObserver(this);
+    }
+
     public void OnNotify(ModusType currentModus)
     {
         

@@ -263,7 +263,7 @@ public class JobTests
         Assert.False(Play.Find("Lamp").activeSelf);
         Assert.True(Play.Find("LanguageCam").activeSelf);
         Assert.Equal("Help", Play.Mode);
-        Play.Do("button game", "click 960 756", "button restart");
+        Assert.DoesNotContain("Component is null", Play.Do("button game", "click 960 756", "button restart"));
         Assert.False(Play.Find("Lamp").activeSelf);
         Assert.Single(Resources.FindObjectsOfTypeAll<DontDestroyOnLoad>());
     }

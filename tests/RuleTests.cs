@@ -66,7 +66,7 @@ public class RuleTests
     {
         Play.Start();
         Play.Do("button german", "button restart");
-        Assert.Equal("Gemälde", Locale.GetLocalizedName("painting"));
+        Assert.Equal("Gemälde", Play.Find("Painting").GetComponent<CursorChanger>().NameToShow.text);
         Locale.languageHasBeenSet = false;
         Play.Do("button english");
         Assert.Equal("Gemälde", Locale.GetLocalizedName("painting"));

@@ -202,17 +202,15 @@ namespace UnityEngine.SceneManagement
             else Load(sceneName);
         }
 
-        /// <summary>Destroys every object that DontDestroyOnLoad does not keep, assets too, then builds the scene.</summary>
+        /// <summary>
+        /// Destroys every scene object that DontDestroyOnLoad does not keep, then builds the scene. Assets
+        /// stay loaded, as Unity keeps those that the new scene uses.
+        /// </summary>
         internal static void Load(string sceneName)
         {
             pending = null;
-            foreach (var obj in Object.live.ToArray())
-            {
-                var go = obj is Component c ? c.gameObject : obj as GameObject;
-                var root = go?.transform;
-                while (root != null && root.parent != null) root = root.parent;
-                if (root == null || !root.gameObject.kept) Object.Destroy(obj);
-            }
+            foreach (var go in Object.live.OfType<GameObject>().Where(go => go.transform.parent == null && !go.kept).ToArray())
+                Object.Destroy(go);
             active = new Scene { name = sceneName };
             Engine.Load(builds[sceneName]);
         }
