@@ -43,9 +43,8 @@ public static class DemoScene
         cursorManager.noNameFoundString = "???";
         var textHandler = Asset<TextHandler>("TextHandler");
         textHandler.textDrawer = Asset<TextDrawer>("SpokenText");
-        var settings = Set(Asset<GameSettings>("GameSettings"), "modusNotifier", Asset<ModusNotifier>("ModusNotifier"), "modusCollection", modi,
+        return Set(Asset<GameSettings>("GameSettings"), "modusNotifier", Asset<ModusNotifier>("ModusNotifier"), "modusCollection", modi,
             "cursorManager", cursorManager, "inventory", Asset<Inventory>("Inventory"), "textHandler", textHandler);
-        return settings;
     }
 
     static void Build()
