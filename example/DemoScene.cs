@@ -223,10 +223,14 @@ public static class DemoScene
         resizer.stretch = stretch;
     }
 
+    /// <summary>A one-unit square collider around the object.</summary>
+    static void Square(GameObject go) =>
+        go.AddComponent<PolygonCollider2D>().points = new[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) };
+
     static GameObject Hotspot(string name, float x, float y, GameObject parent, Cursors type, string keyword)
     {
         var go = Obj(name, x, y, parent);
-        go.AddComponent<PolygonCollider2D>().points = new[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) };
+        Square(go);
         var changer = go.AddComponent<CursorChanger>();
         changer.cursortype = type;
         changer.nameToShow = keyword == null ? null : Name(keyword);
@@ -237,7 +241,7 @@ public static class DemoScene
     {
         var go = Obj(name, x, 0, container);
         go.AddComponent<InventoryItem>();
-        go.AddComponent<PolygonCollider2D>().points = new[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) };
+        Square(go);
         go.AddComponent<LC_Usable>().sprite = sprite ?? Keep(name, () => UnityEngine.Sprite.Create(Blank(name, 32, 32), new Rect(0, 0, 32, 32), new Vector2(0.5f, 0.5f), 32));
         return go;
     }

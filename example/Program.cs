@@ -53,26 +53,26 @@ public static class Host
         {
             case "click":
             case "rclick":
-                Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0);
+                Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
                 Engine.Frame(FrameSeconds);
                 Input.PressMouseButton(words[0] == "click" ? 0 : 1);
                 break;
             case "move":
-                Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0);
+                Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
                 break;
             case "key":
-                Input.PressKey(Enum.Parse<KeyCode>(words[1], true));
+                Input.PressKey(Key(words[1]));
                 Engine.Frame(FrameSeconds);
-                Input.ReleaseKey(Enum.Parse<KeyCode>(words[1], true));
+                Input.ReleaseKey(Key(words[1]));
                 break;
             case "press":
-                Input.PressKey(Enum.Parse<KeyCode>(words[1], true));
+                Input.PressKey(Key(words[1]));
                 break;
             case "release":
-                Input.ReleaseKey(Enum.Parse<KeyCode>(words[1], true));
+                Input.ReleaseKey(Key(words[1]));
                 break;
             case "wait":
-                for (var left = float.Parse(words[1], CultureInfo.InvariantCulture); left > FrameSeconds / 2; left -= FrameSeconds)
+                for (var left = Number(words[1]); left > FrameSeconds / 2; left -= FrameSeconds)
                     Engine.Frame(FrameSeconds);
                 break;
             case "button":
@@ -93,6 +93,9 @@ public static class Host
         Engine.Frame(FrameSeconds);
         Show();
     }
+
+    static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+    static KeyCode Key(string word) => Enum.Parse<KeyCode>(word, true);
 
     /// <summary>What OnGUI drew in the last frame (each image and text once), and the mode.</summary>
     public static void Show()
