@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 public static class Program
@@ -53,30 +54,37 @@ public static class Host
         {
             case "click":
             case "rclick":
-                Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
+                if (Number(words, 1) is not float x || Number(words, 2) is not float y) goto default;
+                Input.mousePosition = new Vector3(x, y, 0);
                 Engine.Frame(FrameSeconds);
                 Input.PressMouseButton(words[0] == "click" ? 0 : 1);
                 break;
             case "move":
-                Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
+                if (Number(words, 1) is not float toX || Number(words, 2) is not float toY) goto default;
+                Input.mousePosition = new Vector3(toX, toY, 0);
                 break;
             case "key":
-                Input.PressKey(Key(words[1]));
+                if (Key(words) is not KeyCode key) goto default;
+                Input.PressKey(key);
                 Engine.Frame(FrameSeconds);
-                Input.ReleaseKey(Key(words[1]));
+                Input.ReleaseKey(key);
                 break;
             case "press":
-                Input.PressKey(Key(words[1]));
+                if (Key(words) is not KeyCode pressed) goto default;
+                Input.PressKey(pressed);
                 break;
             case "release":
-                Input.ReleaseKey(Key(words[1]));
+                if (Key(words) is not KeyCode released) goto default;
+                Input.ReleaseKey(released);
                 break;
             case "wait":
-                for (var left = Number(words[1]); left > FrameSeconds / 2; left -= FrameSeconds)
+                if (Number(words, 1) is not float seconds) goto default;
+                for (var left = seconds; left > FrameSeconds / 2; left -= FrameSeconds)
                     Engine.Frame(FrameSeconds);
                 break;
             case "button":
-                buttons[words[1]]();
+                if (words.Length < 2 || !buttons.TryGetValue(words[1], out var press)) goto default;
+                press();
                 break;
             case "look":
                 Look();
@@ -94,8 +102,12 @@ public static class Host
         Show();
     }
 
-    static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
-    static KeyCode Key(string word) => Enum.Parse<KeyCode>(word, true);
+    /// <summary>The word at the index read as a number; null when it is missing or no number.</summary>
+    static float? Number(string[] words, int index) =>
+        index < words.Length && float.TryParse(words[index], NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : null;
+
+    static KeyCode? Key(string[] words) =>
+        words.Length > 1 && Enum.TryParse<KeyCode>(words[1], true, out var key) && Enum.IsDefined(key) ? key : null;
 
     /// <summary>What OnGUI drew in the last frame (each image and text once), and the mode.</summary>
     public static void Show()
@@ -105,18 +117,25 @@ public static class Host
         Console.WriteLine("  mode: " + GameSettings.Instance.CurrentModus.name);
     }
 
-    /// <summary>The active cameras, and each active object with a collider or sprite on screen, with the pixel to click it.</summary>
+    /// <summary>The active cameras and UI texts, and each active object with a collider or sprite on screen,
+    /// with the pixel to click it and the sprite's size in pixels.</summary>
     public static void Look()
     {
         foreach (var cam in Object.FindObjectsOfType<Camera>())
             Console.WriteLine("  camera " + cam.name + " at " + cam.transform.position);
+        foreach (var text in Object.FindObjectsOfType<Text>())
+            Console.WriteLine("  " + text.name + ": \"" + text.text?.Replace("\n", "\\n") + "\"");
         var main = Camera.main;
+        var pixelsPerUnit = Screen.height / 2f / main.orthographicSize;
         foreach (var go in Resources.FindObjectsOfTypeAll<GameObject>())
         {
             if (!go.activeInHierarchy || (go.GetComponent<Collider2D>() == null && go.GetComponent<SpriteRenderer>() == null)) continue;
             var p = main.WorldToScreenPoint(go.transform.position);
+            var sprite = go.GetComponent<SpriteRenderer>()?.sprite;
+            var size = sprite == null ? "" : ", " + Mathf.RoundToInt(sprite.bounds.size.x * go.transform.localScale.x * pixelsPerUnit)
+                + "x" + Mathf.RoundToInt(sprite.bounds.size.y * go.transform.localScale.y * pixelsPerUnit);
             if (p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height)
-                Console.WriteLine("  " + go.name + " at " + Mathf.RoundToInt(p.x) + " " + Mathf.RoundToInt(p.y));
+                Console.WriteLine("  " + go.name + " at " + Mathf.RoundToInt(p.x) + " " + Mathf.RoundToInt(p.y) + size);
         }
     }
 }
