@@ -129,13 +129,13 @@ public static class Host
         var pixelsPerUnit = Screen.height / 2f / main.orthographicSize;
         foreach (var go in Resources.FindObjectsOfTypeAll<GameObject>())
         {
-            if (!go.activeInHierarchy || (go.GetComponent<Collider2D>() == null && go.GetComponent<SpriteRenderer>() == null)) continue;
+            var renderer = go.GetComponent<SpriteRenderer>();
+            if (!go.activeInHierarchy || (go.GetComponent<Collider2D>() == null && renderer == null)) continue;
             var p = main.WorldToScreenPoint(go.transform.position);
-            var sprite = go.GetComponent<SpriteRenderer>()?.sprite;
-            var size = sprite == null ? "" : ", " + Mathf.RoundToInt(sprite.bounds.size.x * go.transform.localScale.x * pixelsPerUnit)
-                + "x" + Mathf.RoundToInt(sprite.bounds.size.y * go.transform.localScale.y * pixelsPerUnit);
-            if (p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height)
-                Console.WriteLine("  " + go.name + " at " + Mathf.RoundToInt(p.x) + " " + Mathf.RoundToInt(p.y) + size);
+            if (p.x < 0 || p.x > Screen.width || p.y < 0 || p.y > Screen.height) continue;
+            var size = renderer == null || renderer.sprite == null ? "" : ", " + Mathf.RoundToInt(renderer.sprite.bounds.size.x * go.transform.localScale.x * pixelsPerUnit)
+                + "x" + Mathf.RoundToInt(renderer.sprite.bounds.size.y * go.transform.localScale.y * pixelsPerUnit);
+            Console.WriteLine("  " + go.name + " at " + Mathf.RoundToInt(p.x) + " " + Mathf.RoundToInt(p.y) + size);
         }
     }
 }
