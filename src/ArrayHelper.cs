@@ -47,6 +47,11 @@ public static class ArrayHelper {
             }
             ++index;
         }
+        // Appending at the end: the loop never reaches that index.
+        if (insertIndex == oldArray.Length)
+        {
+            newArray[index] = newElement;
+        }
         return newArray;
     }
 

@@ -11,11 +11,7 @@ public class HelpCam : MonoBehaviour {
 
 	}
 	
-	/// <summary>
-	/// Key presses are read in FixedUpdate, so a press can be missed on frames without a physics
-	/// step.
-	/// </summary>
-	void FixedUpdate () {
+	void Update () {
 		if(Input.GetKeyDown(KeyCode.F1)) {
 			Toggle ();
 		}

@@ -3,9 +3,9 @@ using UnityEngine;
 public static class ImageHelper {
     public static Texture2D textureFromSprite(Sprite sprite)
     {
-        // A sprite narrower than its texture, as in an atlas, has its rectangle copied. GetPixels
-        // needs a readable texture.
-        if(sprite.textureRect.width != sprite.texture.width){
+        // A sprite narrower or lower than its texture, as in an atlas, has its rectangle copied.
+        // GetPixels needs a readable texture.
+        if(sprite.textureRect.width != sprite.texture.width || sprite.textureRect.height != sprite.texture.height){
             int croppedTextWidth = Mathf.RoundToInt(sprite.textureRect.width);
             int croppedTextHeight = Mathf.RoundToInt(sprite.textureRect.height);
             int cropX = Mathf.RoundToInt(sprite.textureRect.x);

@@ -10,10 +10,7 @@ public class RestartGame : MonoBehaviour {
 		scene = SceneManager.GetActiveScene ();
 	}
 
-	/// <summary>
-	/// Read in FixedUpdate, so F9 may be missed on some frames.
-	/// </summary>
-	void FixedUpdate() {
+	void Update() {
 		if(Input.GetKeyDown(KeyCode.F9)) {
 			Restart ();
 

@@ -46,6 +46,7 @@ public class ScriptToggler
             if(component == null)
             {
                 Debug.Log("Component is null");
+                return;
             }
             component.enabled = value;
         }

@@ -34,6 +34,6 @@ public static class ShadowAndOutline {
         GUI.color = backupColor;
 
         GUI.Label(rect, text, style);
-        style = backupStyle;
+        style.normal.textColor = backupStyle.normal.textColor;
     }
 }

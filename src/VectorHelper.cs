@@ -25,7 +25,7 @@ public static class VectorHelper  {
 
         if(closePath && points.Length > 0)
         {
-            points3D2[points3D2.Length - 1] = points[0];
+            points3D2[points3D2.Length - 1] = new Vector3(points[0].x, points[0].y, zValue);
         }
 
         return points3D2;

@@ -106,6 +106,8 @@ public class JobTests
         Assert.Equal("Holding", Play.Cursor.image.name);
         var item = GUI.drawn.Last(d => d.image != null).image;
         Assert.Equal((32, 32), (item.width, item.height));
+        var row = ImageHelper.textureFromSprite(Sprite.Create(new Texture2D(32, 128), new Rect(0, 32, 32, 32), new Vector2(0.5f, 0.5f), 32));
+        Assert.Equal((32, 32), (row.width, row.height));
         Play.Do("rclick 960 540");
         Assert.Equal("Normal", Play.Mode);
     }
@@ -335,9 +337,11 @@ public class JobTests
         var inserted = ArrayHelper.InsertAtIndex(new[] { "a", "b" }, "x", 1);
         Assert.Equal(new[] { "a", "x", "b" }, inserted);
         Assert.Equal(new[] { "a", "b" }, ArrayHelper.DeleteAtIndex(inserted, 1));
+        Assert.Equal(new[] { "a", "b", "x" }, ArrayHelper.InsertAtIndex(new[] { "a", "b" }, "x", 2));
         var flat = VectorHelper.TurnInto2DVectorArray(new[] { new Vector3(1, 2, 3), new Vector3(4, 5, 6), new Vector3(1, 2, 3) });
         Assert.Equal(new[] { new Vector2(1, 2), new Vector2(4, 5) }, flat);
         var closed = VectorHelper.TurnInto3DVetorArray(flat, 7, true);
         Assert.Equal((3, 7f, new Vector2(1, 2)), (closed.Length, closed[1].z, (Vector2)closed[2]));
+        Assert.Equal(7f, closed[2].z);
     }
 }
