@@ -27,11 +27,11 @@ public class ScriptToggler
     /// The first entry whose asset matches wins, so duplicates after it are ignored. Modes not
     /// listed fall back to defaultStatus.
     /// </summary>
-    private bool GetNewStatus(ModusType modusName)
+    private bool GetNewStatus(ModusType currentModus)
     { 
         foreach( Modus modus in modi)
         {
-            if(modus.modusType == modusName)
+            if(modus.modusType == currentModus)
             {
                 return modus.enabled;
             }

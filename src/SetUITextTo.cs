@@ -12,8 +12,8 @@ public class SetUITextTo: MonoBehaviour, ILocatable
 
     public void UpdateLocale()
     {
-        var tEXT = GetComponent<Text>();
+        var uiText = GetComponent<Text>();
         // Turns a literal backslash-n from the asset text into a line break.
-        tEXT.text = text.text.Replace("\\n", "\n");        
+        uiText.text = text.text.Replace("\\n", "\n");        
     }
 }

@@ -17,17 +17,17 @@ public static class VectorHelper  {
 	{
 		// The output is one longer than the input. Without closePath the extra entry stays at the
 		// origin.
-		Vector3[] points3D2 = new Vector3[points.Length + 1];
+		Vector3[] points3D = new Vector3[points.Length + 1];
         for(int i = 0; i < points.Length; ++i)
         {
-            points3D2[i]= new Vector3(points[i].x, points[i].y, zValue);
+            points3D[i]= new Vector3(points[i].x, points[i].y, zValue);
         }
 
         if(closePath && points.Length > 0)
         {
-            points3D2[points3D2.Length - 1] = new Vector3(points[0].x, points[0].y, zValue);
+            points3D[points3D.Length - 1] = new Vector3(points[0].x, points[0].y, zValue);
         }
 
-        return points3D2;
+        return points3D;
 	}
 }
