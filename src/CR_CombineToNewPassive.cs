@@ -8,7 +8,7 @@ public class CR_CombineToNewPassive : MonoBehaviour, IConcreteReaction
 
 	private void Start()
 	{
-		this.parent = base.GetComponentInParent<InventoryItem>();
+		parent = GetComponentInParent<InventoryItem>();
 	}
 
 	public bool CanReactWith(GameObject go)
@@ -21,11 +21,11 @@ public class CR_CombineToNewPassive : MonoBehaviour, IConcreteReaction
 		bool result = false;
 		// No break here, so when several active parts accept this item, the last one found is
 		// kept.
-		foreach (CR_CombineToNewActive cr_CombineToNewActive in components)
+		foreach (CR_CombineToNewActive combineToNewActive in components)
 		{
-			if (cr_CombineToNewActive.CanReactWith(base.gameObject))
+			if (combineToNewActive.CanReactWith(gameObject))
 			{
-				this.activeObject = cr_CombineToNewActive;
+				activeObject = combineToNewActive;
 				result = true;
 			}
 		}
@@ -40,11 +40,11 @@ public class CR_CombineToNewPassive : MonoBehaviour, IConcreteReaction
 	public void React()
 	{
 		// Call only after CanReactWith returned true, which stores the active part used here.
-		this.activeObject.React();
+		activeObject.React();
 	}
 
 	public InventoryItem GetParent()
 	{
-		return this.parent;
+		return parent;
 	}
 }

@@ -12,9 +12,8 @@ public class LocaleStarter: MonoBehaviour
     {
         if(!Locale.languageHasBeenSet)
         {
-            var langToLoad = startLanguage;
-            Debug.Log("Language to load: " + langToLoad + "....");
-            Locale.SetCurrentLanguage(langToLoad);
+            Debug.Log("Language to load: " + startLanguage + "....");
+            Locale.SetCurrentLanguage(startLanguage);
             Locale.languageHasBeenSet = true;
         }
     }

@@ -109,8 +109,7 @@ public class NormalClickHandler : MonoBehaviour
 	{
 		for (int i = 0; i < clickables.Length; i++) {
 			// Every matching component on the object is called, in component order.
-			IClickable clickable = (IClickable)clickables.GetValue (i);
-			clickable.OnMouseClick ();
+			clickables [i].OnMouseClick ();
 		} 
 
 		// Resets the cursor after the actions, since a click may hide the hovered object without
